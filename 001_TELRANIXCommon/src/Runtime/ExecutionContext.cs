@@ -33,7 +33,7 @@ namespace TELRANIX.Common.Runtime
 
         public static void SetExecutionContext(IExecutionContext context)
         {
-
+            ExecutionContextManager.CurrentContext = context;
         }
 
         public IPrincipal Principal

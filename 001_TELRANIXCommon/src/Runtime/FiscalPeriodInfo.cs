@@ -1,0 +1,7 @@
+namespace TELRANIX.Common.Runtime
+{
+    public class FiscalPeriodInfo
+    {
+        public short FPId { get; set; }
+    }
+}

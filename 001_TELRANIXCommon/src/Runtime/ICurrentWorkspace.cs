@@ -1,0 +1,9 @@
+namespace TELRANIX.Common.Runtime
+{
+    public interface ICurrentWorkspace
+    {
+        string ConnectionString { get; }
+
+        FiscalPeriodInfo FiscalPeriod { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace TELRANIX.Common.Runtime
+{
+    public interface IExecutionContext
+    {
+        ICurrentWorkspace Workspace { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace TELRANIX.Common.Runtime
+{
+    public class WorkspaceInfo
+    {
+        public string Database { get; set; }
+    }
+}
