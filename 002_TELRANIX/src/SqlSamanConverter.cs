@@ -26,7 +26,7 @@ public class SqlSamanConverter
         byte[] rawArabicText = converter.SamanToArabic(samanText.GetNonUnicodeBytes());
         // The result bytes are wrapped with LCID 1025 so SQL Server decodes them through the
         // Arabic code page rather than the server default.
-        SqlString arabic = new SqlString(1025 /* Arabic decoding CodePage */, SqlCompareOptions.None, rawArabicText);
+        SqlString arabic = new SqlString(1025 /* Arabic decoding CodePage */, SqlCompareOptions.None, rawArabicText, false);
         return arabic;
     }
 
@@ -42,7 +42,7 @@ public class SqlSamanConverter
         byte[] rawSamanText = converter.ArabicToSaman(arabicText.GetNonUnicodeBytes());
         // LCID 1033 makes SQL Server read the bytes through the Latin code page, which keeps each
         // Saman byte as one character without remapping it.
-        SqlString saman = new SqlString(1033 /* Saman decoding CodePage */, SqlCompareOptions.None, rawSamanText);
+        SqlString saman = new SqlString(1033 /* Saman decoding CodePage */, SqlCompareOptions.None, rawSamanText, false);
         return saman;
     }
 

@@ -1,0 +1,98 @@
+using System;
+using System.Text;
+using TELRANIX.CPConverter;
+using TELRANIX.CPConverter.Internal;
+using Xunit;
+
+namespace TELRANIX.Tests.CPConverter
+{
+    public class SamanConverterTests
+    {
+        // "Salaam Ali 12 yek": La in the first word, a Latin word, Farsi digits, Farsi Yeh and Keh.
+        const string Phrase = "\u0633\u0644\u0627\u0645 Ali \u06F1\u06F2 \u06CC\u06A9";
+        // What comes back: Farsi Yeh and Keh as the Arabic letters, the digits as Arabic-Indic ones.
+        const string Folded = "\u0633\u0644\u0627\u0645 Ali \u0661\u0662 \u064A\u0643";
+
+        // Visual order, shaped: "yek", the Latin run in reading order, then "salaam" with its La.
+        static readonly byte[] Saman =
+        {
+            SamanCodePage.Kaaf.Final, SamanCodePage.Yeh.Initial, 0x20,
+            (byte)'A', (byte)'l', (byte)'i', 0x20, SamanCodePage.FarsiDigit1, SamanCodePage.FarsiDigit2, 0x20,
+            SamanCodePage.Meem.Final, SamanCodePage.La, SamanCodePage.Seen.Initial
+        };
+
+        // Logical order, one code a letter, La as Laam, Alef, Tadbir's Yeh and Keh.
+        static readonly byte[] Tadbir =
+        {
+            ArabicLetter.Seen, ArabicLetter.Laam, ArabicLetter.Alef, ArabicLetter.Meem, 0x20,
+            (byte)'A', (byte)'l', (byte)'i', 0x20, ArabicLetter.ArabicDigit1, ArabicLetter.ArabicDigit2, 0x20,
+            ArabicLetter.FarsiYeh, ArabicLetter.KaafAlt
+        };
+
+        readonly ISamanConverter converter = new SamanConverter();
+
+        [Fact]
+        public void ConvertsUnicodeToVisualShapedSamanAndBack()
+        {
+            Assert.Equal(Saman, converter.UnicodeToSaman(Phrase));
+            Assert.Equal(Folded, converter.SamanToUnicode(Saman));
+        }
+
+        [Fact]
+        public void ConvertsBetweenSamanAndTadbir1256()
+        {
+            Assert.Equal(Tadbir, converter.SamanToTadbir1256(Saman));
+            Assert.Equal(Saman, converter.Tadbir1256ToSaman(Tadbir));
+
+            // Arabic Yeh and Kaaf read as the same letters as Tadbir's.
+            byte[] arabicYehKaaf = (byte[])Tadbir.Clone();
+            arabicYehKaaf[12] = ArabicLetter.Yeh;
+            arabicYehKaaf[13] = ArabicLetter.Kaaf;
+            Assert.Equal(Saman, converter.Tadbir1256ToSaman(arabicYehKaaf));
+
+            SamanConverter samanConverter = (SamanConverter)converter;
+            Assert.Equal(Tadbir, samanConverter.UnicodeToTadbir1256(Phrase));
+            Assert.Equal(Folded, samanConverter.Tadbir1256ToUnicode(samanConverter.UnicodeToTadbir1256(Phrase)));
+        }
+
+        [Fact]
+        public void ConvertsBetweenArabicAndUnicodeAndSaman()
+        {
+            // "Salaam yek" in Windows-1256, with the Arabic Yeh and Kaf that Saman decodes to.
+            byte[] arabic = { 0xD3, 0xE1, 0xC7, 0xE3, 0x20, 0xED, 0xDF };
+            string unicode = "\u0633\u0644\u0627\u0645 \u064A\u0643";
+            Assert.Equal(unicode, converter.ArabicToUnicode(arabic));
+            Assert.Equal(arabic, converter.UnicodeToArabic(unicode));
+
+            byte[] saman = converter.ArabicToSaman(arabic);
+            Assert.Equal(new[] { SamanCodePage.Kaaf.Final, SamanCodePage.Yeh.Initial, (byte)0x20,
+                SamanCodePage.Meem.Final, SamanCodePage.La, SamanCodePage.Seen.Initial }, saman);
+            Assert.Equal(arabic, converter.SamanToArabic(saman));
+        }
+
+        [Fact]
+        public void ConvertsDatabaseStrings()
+        {
+            SamanConverter samanConverter = new SamanConverter();
+            string tadbirText = samanConverter.ToDbUnicode(Phrase, true);
+            Assert.Equal(Tadbir, Encoding.GetEncoding(1256).GetBytes(tadbirText));
+            Assert.Equal(Folded, samanConverter.FromDbUnicode(tadbirText, true));
+
+            string samanText = samanConverter.ToDbUnicode(Phrase, false);
+            Assert.Equal(Saman, Encoding.GetEncoding(1252).GetBytes(samanText));
+            Assert.Equal(Folded, samanConverter.FromDbUnicode(samanText, false));
+
+            Assert.Equal("", samanConverter.ToDbUnicode("", true));
+            Assert.Equal("", samanConverter.FromDbUnicode(null, false));
+        }
+
+        [Fact]
+        public void KeepsUnmappedCharactersUnderTheShippedPolicy()
+        {
+            // The Farsi question mark has a Saman byte but no shapes; the en dash has no Saman byte
+            // and keeps its low byte.
+            Assert.Equal(new[] { SamanCodePage.FarsiQuestionMark, (byte)0x13 },
+                converter.UnicodeToSaman("\u2013\u061F"));
+        }
+    }
+}
