@@ -141,11 +141,11 @@ namespace FenraRel
                     ValidateData();
                     // getCredit needs Domain, which ValidateData has just required.
                     var credit = GetWebServiceObject().getCredit(Domain);
-                    // A credit of 19 is looked up in ErrorCodes and reported as failure instead of
+                    // A credit of 19 is looked up in MagfaErrorCodes and reported as failure instead of
                     // success.
                     if (credit == 19)
                     {
-                        errorMessage = ErrorCodes.getDescriptionForCode(long.Parse(credit.ToString()));
+                        errorMessage = MagfaErrorCodes.getDescriptionForCode(long.Parse(credit.ToString()));
                         return 0;
                     }
                     return 1;
@@ -336,8 +336,8 @@ namespace FenraRel
                 {
                     // Values below MAX_VALUE are error codes rather than ids. Entries for real ids
                     // keep a null description.
-                    if (rec[i] < ErrorCodes.MAX_VALUE)
-                        err[i] = ErrorCodes.getDescriptionForCode(rec[i]);
+                    if (rec[i] < MagfaErrorCodes.MAX_VALUE)
+                        err[i] = MagfaErrorCodes.getDescriptionForCode(rec[i]);
                 }
                 ErrDescrption = string.Empty;
                 List<long> messagesId = new List<long>();
