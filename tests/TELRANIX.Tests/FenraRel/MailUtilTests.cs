@@ -1,10 +1,6 @@
 using System;
-using System.Diagnostics;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Text;
-using System.Threading;
 using FenraRel;
 using Xunit;
 
@@ -16,88 +12,27 @@ namespace TELRANIX.Tests.FenraRel
     /// </summary>
     public sealed class SmtpServer : IDisposable
     {
-        readonly Process process;
-        readonly StringBuilder output = new StringBuilder();
-
-        public int Port { get; }
+        public LocalServer Server { get; }
 
         public SmtpServer()
         {
-            Port = FreePort();
-            process = Process.Start(new ProcessStartInfo("python3",
-                "-u -m smtpd -d -n -c DebuggingServer 127.0.0.1:" + Port)
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-                RedirectStandardError = true
-            });
-            process.OutputDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
-            process.ErrorDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
-            process.BeginOutputReadLine();
-            process.BeginErrorReadLine();
-            WaitForPort(Port);
-        }
-
-        /// <summary>
-        /// What the server printed once it has printed the given text, or after ten seconds.
-        /// </summary>
-        public string OutputWhen(string text)
-        {
-            for (int i = 0; i < 100; i++)
-            {
-                lock (output)
-                    if (output.ToString().Contains(text))
-                        break;
-                Thread.Sleep(100);
-            }
-            lock (output)
-                return output.ToString();
-        }
-
-        public static int FreePort()
-        {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
-        public static void WaitForPort(int port)
-        {
-            for (int i = 0; i < 100; i++)
-            {
-                try
-                {
-                    using (TcpClient client = new TcpClient())
-                    {
-                        client.Connect(IPAddress.Loopback, port);
-                        return;
-                    }
-                }
-                catch (SocketException)
-                {
-                    Thread.Sleep(100);
-                }
-            }
-            throw new TimeoutException("Nothing listens on port " + port);
+            int port = LocalServer.FreePort();
+            Server = new LocalServer(port, "-m smtpd -d -n -c DebuggingServer 127.0.0.1:" + port);
         }
 
         public void Dispose()
         {
-            if (!process.HasExited)
-                process.Kill();
-            process.Dispose();
+            Server.Dispose();
         }
     }
 
     public class MailUtilTests : IClassFixture<SmtpServer>
     {
-        readonly SmtpServer server;
+        readonly LocalServer server;
 
-        public MailUtilTests(SmtpServer server)
+        public MailUtilTests(SmtpServer smtp)
         {
-            this.server = server;
+            server = smtp.Server;
         }
 
         [Fact]
@@ -144,7 +79,7 @@ namespace TELRANIX.Tests.FenraRel
         {
             IMailUtil mail = new MailUtil();
             Assert.Equal(1, mail.TestSmtpConnection("127.0.0.1", server.Port));
-            Assert.Equal(0, mail.TestSmtpConnection("127.0.0.1", SmtpServer.FreePort()));
+            Assert.Equal(0, mail.TestSmtpConnection("127.0.0.1", LocalServer.FreePort()));
         }
     }
 }
