@@ -239,7 +239,7 @@ namespace FenraRel
             string username = UserName;
             string apiKey_ = apiKey;
 
-            var client = new RestClient("https://www.payamsms.com/auth/oauth/token");
+            var client = new RestClient(System.Configuration.ConfigurationManager.AppSettings["PayamSmsTokenUrl"] ?? "https://www.payamsms.com/auth/oauth/token");
             var request = new RestRequest(Method.POST);
 
             // Add required form-data fields
@@ -328,7 +328,7 @@ namespace FenraRel
                         var jsonBody = Newtonsoft.Json.JsonConvert.SerializeObject(messagesList);
                         messagesList.Clear();
 
-                        var client = new RestClient("https://www.payamsms.com/panel/webservice/send");
+                        var client = new RestClient(System.Configuration.ConfigurationManager.AppSettings["PayamSmsSendUrl"] ?? "https://www.payamsms.com/panel/webservice/send");
                         var request = new RestRequest(Method.POST);
                         request.AddHeader("Content-Type", "application/json");
                         request.AddHeader("Authorization", "Bearer " + accessToken);
@@ -379,7 +379,7 @@ namespace FenraRel
                 try
                 {
                     JaxRpcMessagingServiceService ADPService = GetWebServiceObject();
-                    MultiAddressMessageObject[] objects = new MultiAddressMessageObject[TextMessages.Length];
+                    MultiAddressMessageObject[] objects;
                     SendResult res = null;
                     List<SendResult> allSendresults = new List<SendResult>();
                     long[] ids = new long[TextMessages.Length];
@@ -399,9 +399,9 @@ namespace FenraRel
                         var mobilecvrt = new string[MaxMessageCount];
                         var Senderscvrt = new string[MaxMessageCount];
                         var TextMessagescvrt = new string[MaxMessageCount];
-                        Array.Copy(Mobiles, i * MaxMessageCount, mobilecvrt, 0, MaxMessageCount);
-                        Array.Copy(TextMessages, i * MaxMessageCount, TextMessagescvrt, 0, MaxMessageCount);
-                        Array.Copy(Senders, i * MaxMessageCount, Senderscvrt, 0, MaxMessageCount);
+                        Array.Copy(Mobiles, sumcountitem, mobilecvrt, 0, MaxMessageCount);
+                        Array.Copy(TextMessages, sumcountitem, TextMessagescvrt, 0, MaxMessageCount);
+                        Array.Copy(Senders, sumcountitem, Senderscvrt, 0, MaxMessageCount);
                         for (int j = 0; j < mobilecvrt.Length; j++)
                         {
                             // Numbers are normalised the same way as on the REST path: 09...
@@ -414,7 +414,8 @@ namespace FenraRel
                             if (!Senderscvrt[j].StartsWith("98"))
                                 Senderscvrt[j] = Senderscvrt[j].Insert(0, "98");
                         }
-                        for (int j = 0; j < TextMessages.Length; j++)
+                        objects = new MultiAddressMessageObject[MaxMessageCount];
+                        for (int j = 0; j < MaxMessageCount; j++)
                         {
                             objects[j] = new MultiAddressMessageObject();
                             objects[j].clientIds = null;
@@ -437,13 +438,13 @@ namespace FenraRel
                         // place of ids.
                         if (sr.status == 0)
                         {
-                            Array.Copy(sr.id.ToArray(), ids, sr.id.ToArray().Length);
+                            Array.Copy(sr.id.ToArray(), 0, ids, PerItem.Take(counterres).Sum(), sr.id.ToArray().Length);
                         }
                         else
                         {
                             long[] reswitherrs = new long[PerItem[counterres]]; for (int jj = 0; jj < PerItem[counterres]; jj++)
                                 reswitherrs[jj] = sr.status;
-                            Array.Copy(reswitherrs, ids, reswitherrs.Length);
+                            Array.Copy(reswitherrs, 0, ids, PerItem.Take(counterres).Sum(), reswitherrs.Length);
                         }
                         counterres++;
                     }

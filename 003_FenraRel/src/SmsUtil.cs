@@ -296,7 +296,8 @@ namespace FenraRel
             try
             {
                 // Batch size and Domain come from current state. ValidateData is what supplies the
-                // default batch size of 90.
+                // default batch size of 90; without it a batch of 0 never ends the loop below.
+                ValidateData();
                 var webService = GetWebServiceObject();
 
                 long[] rec = new long[TextMessages.Length];//messageId

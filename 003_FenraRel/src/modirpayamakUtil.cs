@@ -329,7 +329,7 @@ namespace FenraRel
             {
                 try
                 {
-                    const string baseUrl = "https://edge.ippanel.com/v1/api/send";
+                    string baseUrl = System.Configuration.ConfigurationManager.AppSettings["IppanelSendUrl"] ?? "https://edge.ippanel.com/v1/api/send";
 
                     var client = new RestSharp.RestClient(baseUrl);
                     // One request is sent per recipient. Senders and TextMessages must be at least
@@ -418,7 +418,7 @@ namespace FenraRel
                 try
                 {
                     string[] x = null;
-                    var client = new RestClient("https://edge.ippanel.com/v1/api/send/webservice?");
+                    var client = new RestClient(System.Configuration.ConfigurationManager.AppSettings["IppanelWebServiceUrl"] ?? "https://edge.ippanel.com/v1/api/send/webservice?");
                     RestRequest request = new RestRequest(Method.POST); ;
 
                     for (int i = 0; i < Mobiles.Length; i++)

@@ -42,7 +42,7 @@ namespace FenraRel.SMSQueue {
         private bool useDefaultCredentialsSetExplicitly;
         
         public SoapSmsQueuableImplementationService() {
-            this.Url = "https://sms.magfa.com/api/soap/sms/v1/server";
+            this.Url = System.Configuration.ConfigurationManager.AppSettings["MagfaServiceUrl"] ?? "https://sms.magfa.com/api/soap/sms/v1/server";
             if ((this.IsLocalFileSystemWebService(this.Url) == true)) {
                 this.UseDefaultCredentials = true;
                 this.useDefaultCredentialsSetExplicitly = false;
