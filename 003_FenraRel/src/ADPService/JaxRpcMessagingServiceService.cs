@@ -20,6 +20,10 @@ namespace FenraRel.ADPService {
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(BalanceResult))]
     public class JaxRpcMessagingServiceService : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
+        static JaxRpcMessagingServiceService() {
+            FenraRel.ApplicationConfiguration.Keep();
+        }
+        
         public JaxRpcMessagingServiceService() {
             this.Url = System.Configuration.ConfigurationManager.AppSettings["ADPServiceUrl"];
         }

@@ -17,6 +17,10 @@ namespace FenraRel.FPActionService {
     [System.Web.Services.WebServiceBindingAttribute(Name="ActionsSoap", Namespace="http://tempuri.org/")]
     public class Actions : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
+        static Actions() {
+            FenraRel.ApplicationConfiguration.Keep();
+        }
+        
         public Actions() {
             this.Url = System.Configuration.ConfigurationManager.AppSettings["FPActionServiceUrl"];
         }

@@ -17,6 +17,10 @@ namespace FenraRel.FPSendService {
     [System.Web.Services.WebServiceBindingAttribute(Name="SendSoap", Namespace="http://tempuri.org/")]
     public class Send : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
+        static Send() {
+            FenraRel.ApplicationConfiguration.Keep();
+        }
+        
         public Send() {
             this.Url = System.Configuration.ConfigurationManager.AppSettings["FPSendServiceUrl"];
         }

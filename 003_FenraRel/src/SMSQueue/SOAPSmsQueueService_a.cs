@@ -41,6 +41,10 @@ namespace FenraRel.SMSQueue {
         
         private bool useDefaultCredentialsSetExplicitly;
         
+        static SoapSmsQueuableImplementationService() {
+            FenraRel.ApplicationConfiguration.Keep();
+        }
+        
         public SoapSmsQueuableImplementationService() {
             this.Url = System.Configuration.ConfigurationManager.AppSettings["MagfaServiceUrl"] ?? "https://sms.magfa.com/api/soap/sms/v1/server";
             if ((this.IsLocalFileSystemWebService(this.Url) == true)) {

@@ -50,9 +50,10 @@ namespace TELRANIX.Tests.FenraRel
 
                 Assert.Equal(0, result);
                 Assert.Equal("", error);
-                string received = server.OutputWhen("END MESSAGE");
+                // The dialogue comes on standard error, the mail on standard output.
                 foreach (string recipient in new[] { "to1@example.com", "to2@example.com", "cc@example.com", "bcc@example.com" })
-                    Assert.Contains("RCPT TO:<" + recipient + ">", received);
+                    Assert.Contains("RCPT TO:<" + recipient + ">", server.OutputWhen("RCPT TO:<" + recipient + ">"));
+                string received = server.OutputWhen("END MESSAGE");
                 Assert.Contains("Subject: Monthly report", received);
                 Assert.Contains("See the attached figures.", received);
                 Assert.Contains(Path.GetFileName(attachment), received);

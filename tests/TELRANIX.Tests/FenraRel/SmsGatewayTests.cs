@@ -1,8 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
-using System.Reflection;
-using System.Web;
 using FenraRel;
 using Xunit;
 
@@ -16,28 +13,6 @@ namespace TELRANIX.Tests.FenraRel
         public const string Url = "http://127.0.0.1:18080/";
 
         public LocalServer Server { get; } = LocalServer.StandIn(18080, "sms_gateway_standin.py", "");
-
-        public SmsGateway()
-        {
-            KeepApplicationConfiguration();
-        }
-
-        /// <summary>
-        /// Under Mono, System.Web's runtime, which the first SOAP client starts, puts in a
-        /// configuration system that reads no application config file, and the App.config
-        /// settings are gone for the whole process. Started here first, the caller's own
-        /// configuration system is put back.
-        /// </summary>
-        public static void KeepApplicationConfiguration()
-        {
-            FieldInfo configSystem = typeof(ConfigurationManager).GetField("configSystem",
-                BindingFlags.NonPublic | BindingFlags.Static);
-            if (configSystem == null)
-                return;
-            object own = configSystem.GetValue(null);
-            GC.KeepAlive(HttpRuntime.AppDomainAppVirtualPath);
-            configSystem.SetValue(null, own);
-        }
 
         public void Dispose()
         {
