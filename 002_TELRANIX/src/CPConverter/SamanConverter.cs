@@ -159,8 +159,9 @@ namespace TELRANIX.CPConverter
 			// Transform Saman to Unicode codepage.
 			string unicode = Transform.ToText(unshaped, _samanEncoding, _unicodeEncoding);
 
-			// Reorder visual order to logical.
-			StringBuilder finalString = new StringBuilder(Math.Max(256, unicode.Length + 1));
+			// Reorder visual order to logical. The capacity counts UTF-8 bytes: under Mono the
+			// native side gets a buffer of capacity + 1 bytes.
+			StringBuilder finalString = new StringBuilder(Math.Max(256, _unicodeEncoding.GetByteCount(unicode) + 1));
 			// On reorder failure the result is an empty string, never null.
 			if (ReorderString(unicode, finalString))
 			{
@@ -185,7 +186,7 @@ namespace TELRANIX.CPConverter
 			clean = ArabicDecoration.RemoveAll(clean);
 
 			// Reorder logical to visual.
-			StringBuilder sb = new StringBuilder(Math.Max(256, clean.Length + 1));
+			StringBuilder sb = new StringBuilder(Math.Max(256, _unicodeEncoding.GetByteCount(clean) + 1));
 			if (!ReorderString(clean, sb))
 			{
 				// Error... Return an empty array instead of null (for COM leavage).

@@ -36,6 +36,11 @@ namespace TELRANIX.Tests.CPConverter
         {
             Assert.Equal(Saman, converter.UnicodeToSaman(Phrase));
             Assert.Equal(Folded, converter.SamanToUnicode(Saman));
+
+            // Text longer than the 256 that the reorder buffer holds at least.
+            string text = string.Concat(System.Linq.Enumerable.Repeat(Phrase + " ", 40));
+            string folded = string.Concat(System.Linq.Enumerable.Repeat(Folded + " ", 40));
+            Assert.Equal(folded, converter.SamanToUnicode(converter.UnicodeToSaman(text)));
         }
 
         [Fact]
