@@ -295,8 +295,8 @@ namespace FenraRel
         {
             try
             {
-                // Batch size and Domain come from current state. ValidateData is what supplies the
-                // default batch size of 90; without it a batch of 0 never ends the loop below.
+                // Batch size and Domain come from current state. ValidateData, run first, supplies
+                // the default batch size of 90.
                 ValidateData();
                 var webService = GetWebServiceObject();
 
