@@ -9,9 +9,9 @@ namespace TELRANIX.Tests.CPConverter
     public class SamanConverterTests
     {
         // "Salaam Ali 12 yek": La in the first word, a Latin word, Farsi digits, Farsi Yeh and Keh.
-        const string Phrase = "\u0633\u0644\u0627\u0645 Ali \u06F1\u06F2 \u06CC\u06A9";
+        internal const string Phrase = "\u0633\u0644\u0627\u0645 Ali \u06F1\u06F2 \u06CC\u06A9";
         // What comes back: Farsi Yeh and Keh as the Arabic letters, the digits as Arabic-Indic ones.
-        const string Folded = "\u0633\u0644\u0627\u0645 Ali \u0661\u0662 \u064A\u0643";
+        internal const string Folded = "\u0633\u0644\u0627\u0645 Ali \u0661\u0662 \u064A\u0643";
 
         // Visual order, shaped: "yek", the Latin run in reading order, then "salaam" with its La.
         static readonly byte[] Saman =

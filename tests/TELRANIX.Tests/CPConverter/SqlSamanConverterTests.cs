@@ -5,8 +5,8 @@ namespace TELRANIX.Tests.CPConverter
 {
     public class SqlSamanConverterTests
     {
-        const string Phrase = "\u0633\u0644\u0627\u0645 Ali \u06F1\u06F2 \u06CC\u06A9";
-        const string Folded = "\u0633\u0644\u0627\u0645 Ali \u0661\u0662 \u064A\u0643";
+        const string Phrase = SamanConverterTests.Phrase;
+        const string Folded = SamanConverterTests.Folded;
         const string Arabic = "\u0633\u0644\u0627\u0645 \u064A\u0643";
 
         [Fact]
