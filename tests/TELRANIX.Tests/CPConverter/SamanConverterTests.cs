@@ -29,6 +29,15 @@ namespace TELRANIX.Tests.CPConverter
             ArabicLetter.FarsiYeh, ArabicLetter.KaafAlt
         };
 
+        // "Kol 1,250" with the Farsi thousand separator, which keeps the number one run: Saman
+        // stores its digits in reading order, after the number, "kol".
+        const string Amount = "\u06A9\u0644 \u06F1\u066B\u06F2\u06F5\u06F0";
+        static readonly byte[] SamanAmount =
+        {
+            SamanCodePage.FarsiDigit1, SamanCodePage.FarsiThousandSeparator, SamanCodePage.FarsiDigit2,
+            SamanCodePage.FarsiDigit5, SamanCodePage.FarsiDigit0, 0x20, SamanCodePage.Laam.Final, SamanCodePage.Kaaf.Initial
+        };
+
         readonly ISamanConverter converter = new SamanConverter();
 
         [Fact]
@@ -36,6 +45,8 @@ namespace TELRANIX.Tests.CPConverter
         {
             Assert.Equal(Saman, converter.UnicodeToSaman(Phrase));
             Assert.Equal(Folded, converter.SamanToUnicode(Saman));
+            Assert.Equal(SamanAmount, converter.UnicodeToSaman(Amount));
+            Assert.Equal("\u0643\u0644 \u0661\u066B\u0662\u0665\u0660", converter.SamanToUnicode(SamanAmount));
 
             // Text longer than the 256 that the reorder buffer holds at least.
             string text = string.Concat(System.Linq.Enumerable.Repeat(Phrase + " ", 40));
@@ -48,6 +59,9 @@ namespace TELRANIX.Tests.CPConverter
         {
             Assert.Equal(Tadbir, converter.SamanToTadbir1256(Saman));
             Assert.Equal(Saman, converter.Tadbir1256ToSaman(Tadbir));
+            // The separator becomes the ASCII comma, inside the number.
+            Assert.Equal(new byte[] { ArabicLetter.KaafAlt, ArabicLetter.Laam, 0x20, (byte)'1', (byte)',', (byte)'2', (byte)'5', (byte)'0' },
+                converter.SamanToTadbir1256(SamanAmount));
 
             // Arabic Yeh and Kaaf read as the same letters as Tadbir's.
             byte[] arabicYehKaaf = (byte[])Tadbir.Clone();

@@ -101,9 +101,14 @@ static int is_ascii_alnum(uint32_t ch)
     return (ch >= '0' && ch <= '9') || (ch >= 'A' && ch <= 'Z') || (ch >= 'a' && ch <= 'z');
 }
 
-/* Latin letters and digits (Arabic-Indic ones too) are LTR; the Arabic and Hebrew blocks RTL. */
+/*
+ * Latin letters and digits (Arabic-Indic ones too) are LTR; the Arabic and Hebrew blocks RTL, but
+ * for the Farsi thousand separator, which is neutral like the ASCII comma so a number stays one run.
+ */
 static int unicode_direction(uint32_t ch)
 {
+    if (ch == 0x066B)
+        return 0;
     if (is_ascii_alnum(ch) || (ch >= 0x0660 && ch <= 0x0669) || (ch >= 0x06F0 && ch <= 0x06F9))
         return 1;
     if ((ch >= 0x0590 && ch <= 0x08FF) || (ch >= 0xFB1D && ch <= 0xFDFF) || (ch >= 0xFE70 && ch <= 0xFEFF))
@@ -122,12 +127,15 @@ static int is_saman_digit(uint8_t ch)
     return 0;
 }
 
-/* Latin letters and digits and Saman digits are LTR; the other Saman bytes (0x80 up) RTL. */
+/*
+ * Latin letters and digits and Saman digits are LTR; the other Saman bytes (0x80 up) RTL, but for
+ * the Farsi thousand separator, which is neutral.
+ */
 static int saman_direction(uint32_t ch)
 {
     if (is_ascii_alnum(ch) || is_saman_digit((uint8_t)ch))
         return 1;
-    return ch >= 0x80 ? -1 : 0;
+    return ch >= 0x80 && ch != 0xB8 ? -1 : 0;
 }
 
 static void reverse(uint32_t *text, size_t from, size_t to)
