@@ -233,10 +233,11 @@ namespace FenraRel
                     Array.Copy(Senders, mobileCount, senderArray, 0, maxMessageCount);
 
                     var resultsArray = webProvider.enqueue(this.Domain, msgArray, mobileArray, senderArray, statuses, tags, orders, mclasses, mCoding);
-                    // When more than one message is sent overall, a single returned value is
-                    // copied into every slot of deliveryIds, including slots from earlier batches.
-                    // With exactly one message in total, it is stored as an ordinary id.
-                    if (resultsArray != null && resultsArray.Length == 1 && deliveryIds.Length != 1)
+                    // When this batch held more than one message, a single returned value is the
+                    // code of a request rejected whole and is copied into every slot of deliveryIds,
+                    // including slots from earlier batches. A one-message batch stores its value as
+                    // an ordinary id in its own slot.
+                    if (resultsArray != null && resultsArray.Length == 1 && maxMessageCount != 1)
                         for(int j=0;j<deliveryIds.Length;++j)
                             deliveryIds[j] = resultsArray[0];
                     else

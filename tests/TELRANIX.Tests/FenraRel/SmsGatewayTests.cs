@@ -78,6 +78,22 @@ namespace TELRANIX.Tests.FenraRel
             Assert.Equal(1, sms.GetSmsStatus(ids[0].ToString()));
             Assert.Equal(new[] { 1, 1, -1 }, sms.GetSmsStatus(new List<long> { ids[0], ids[1], 42 }));
             ChecksItsConnection(sms, "magfa", MagfaErrorCodes.getDescriptionForCode(19));
+
+            // 91 messages go as a batch of 90 and one of a single message, which keeps its own id.
+            ISmsUtil many = Login<MagfaSmsUtil>();
+            for (int i = 0; i < 91; i++)
+                many.AddSmsInfo("Salaam", "0912" + (1000000 + i), "3000123", null, 0);
+            string error;
+            Assert.Equal(0, many.SendSms(out error));
+            var manyIds = new List<long>();
+            for (int i = 0; i < 91; i++)
+            {
+                string id, description;
+                many.GetSmsId(i, out id, out description);
+                manyIds.Add(long.Parse(id));
+            }
+            Assert.Equal(91, new HashSet<long>(manyIds).Count);
+            Assert.All(many.GetSmsStatus(manyIds), status => Assert.Equal(1, status));
         }
 
         [Fact]
