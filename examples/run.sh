@@ -1,8 +1,10 @@
 #!/usr/bin/env bash
-# Runs the example with what it needs from stubs/ (the SMS gateway stand-in) and Python's smtpd as
-# the SMTP server, on the ports of its App.config, then stops them. Build first (README).
+# Builds the example, runs it with what it needs from stubs/ (the SMS gateway stand-in) and Python's
+# smtpd as the SMTP server, on the ports of its App.config, then stops them.
 set -euo pipefail
 root="$(cd "$(dirname "$0")/.." && pwd)"
+
+dotnet build "$root/examples/TELRANIX.Example/TELRANIX.Example.csproj" -v quiet --nologo
 
 python3 "$root/stubs/sms_gateway_standin.py" 18090 >/dev/null &
 gateway=$!
