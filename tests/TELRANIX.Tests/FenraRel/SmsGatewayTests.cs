@@ -59,6 +59,21 @@ namespace TELRANIX.Tests.FenraRel
             return ids;
         }
 
+        /// <summary>
+        /// The ids of the first count messages of the last send.
+        /// </summary>
+        static List<long> SentIds(ISmsUtil sms, int count)
+        {
+            var ids = new List<long>();
+            for (int i = 0; i < count; i++)
+            {
+                string id, description;
+                sms.GetSmsId(i, out id, out description);
+                ids.Add(long.Parse(id));
+            }
+            return ids;
+        }
+
         static void ChecksItsConnection(ISmsUtil sms, string path, string expectedError)
         {
             string error;
@@ -85,13 +100,7 @@ namespace TELRANIX.Tests.FenraRel
                 many.AddSmsInfo("Salaam", "0912" + (1000000 + i), "3000123", null, 0);
             string error;
             Assert.Equal(0, many.SendSms(out error));
-            var manyIds = new List<long>();
-            for (int i = 0; i < 91; i++)
-            {
-                string id, description;
-                many.GetSmsId(i, out id, out description);
-                manyIds.Add(long.Parse(id));
-            }
+            List<long> manyIds = SentIds(many, 91);
             Assert.Equal(91, new HashSet<long>(manyIds).Count);
             Assert.All(many.GetSmsStatus(manyIds), status => Assert.Equal(1, status));
         }
@@ -150,15 +159,9 @@ namespace TELRANIX.Tests.FenraRel
             sms.AddSmsInfo("Five", "09121234567", "3000123", null, 0);
             string error;
             Assert.Equal(0, sms.SendSms(out error));
-            var ids = new HashSet<string>();
-            for (int i = 0; i < 5; i++)
-            {
-                string id, description;
-                sms.GetSmsId(i, out id, out description);
-                Assert.True(long.Parse(id) > first[1], id);
-                ids.Add(id);
-            }
-            Assert.Equal(5, ids.Count);
+            List<long> ids = SentIds(sms, 5);
+            Assert.All(ids, id => Assert.True(id > first[1], id.ToString()));
+            Assert.Equal(5, new HashSet<long>(ids).Count);
             Assert.Contains("from 983000123 to 989121234567: Five", gateway.OutputWhen(": Five"));
         }
 
