@@ -19,6 +19,5 @@ for port in 18090 2525; do
   done
 done
 
-# TELRANIX.dll.config is looked up in the working directory.
 cd "$root/examples/TELRANIX.Example/bin/Debug/net48"
 mono TELRANIX.Example.exe

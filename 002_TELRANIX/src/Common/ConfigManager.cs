@@ -1,5 +1,6 @@
 using System;
 using System.Configuration;
+using System.IO;
 using System.Reflection;
 
 namespace TELRANIX.Common
@@ -26,10 +27,11 @@ namespace TELRANIX.Common
         /// <returns>Value of the setting.</returns>
         public static string GetLibrarySetting(string key)
         {
-            // The name comes from the assembly that called this method, so the file is found next
-            // to the calling library, not this one.
-            AssemblyName assemblyName = Assembly.GetCallingAssembly().GetName();
-            string fileName = String.Format("{0}.dll.config", assemblyName.Name);
+            // The name and folder come from the assembly that called this method, so the file is
+            // found next to the calling library, whatever the working directory.
+            Assembly assembly = Assembly.GetCallingAssembly();
+            AssemblyName assemblyName = assembly.GetName();
+            string fileName = Path.Combine(Path.GetDirectoryName(assembly.Location), String.Format("{0}.dll.config", assemblyName.Name));
             return GetLibrarySetting(fileName, key);
         }
 
@@ -45,9 +47,9 @@ namespace TELRANIX.Common
             fileMap.ExeConfigFilename = fileName;
             // The path is relative to the process working directory unless fileName is absolute.
             Configuration config = ConfigurationManager.OpenMappedExeConfiguration(fileMap, ConfigurationUserLevel.None);
-            // A missing key gives a null element, so .Value throws NullReferenceException instead
-            // of returning null.
-            string value = config.AppSettings.Settings[key].Value;
+            // A missing key, or a missing file, gives a null element and so a null value.
+            KeyValueConfigurationElement element = config.AppSettings.Settings[key];
+            string value = element == null ? null : element.Value;
             return value;
         }
     }

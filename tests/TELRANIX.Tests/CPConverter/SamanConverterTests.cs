@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Text;
 using TELRANIX.CPConverter;
 using TELRANIX.CPConverter.Internal;
@@ -31,7 +32,7 @@ namespace TELRANIX.Tests.CPConverter
 
         // "Kol 1,250" with the Farsi thousand separator, which keeps the number one run: Saman
         // stores its digits in reading order, after the number, "kol".
-        const string Amount = "\u06A9\u0644 \u06F1\u066B\u06F2\u06F5\u06F0";
+        const string Amount = "\u06A9\u0644 \u06F1\u066C\u06F2\u06F5\u06F0";
         static readonly byte[] SamanAmount =
         {
             SamanCodePage.FarsiDigit1, SamanCodePage.FarsiThousandSeparator, SamanCodePage.FarsiDigit2,
@@ -46,7 +47,9 @@ namespace TELRANIX.Tests.CPConverter
             Assert.Equal(Saman, converter.UnicodeToSaman(Phrase));
             Assert.Equal(Folded, converter.SamanToUnicode(Saman));
             Assert.Equal(SamanAmount, converter.UnicodeToSaman(Amount));
-            Assert.Equal("\u0643\u0644 \u0661\u066B\u0662\u0665\u0660", converter.SamanToUnicode(SamanAmount));
+            Assert.Equal("\u0643\u0644 \u0661\u066C\u0662\u0665\u0660", converter.SamanToUnicode(SamanAmount));
+            // A one-letter word is isolated, not initial.
+            Assert.Equal(new[] { SamanCodePage.Ein.Isolated }, converter.UnicodeToSaman("\u0639"));
 
             // Text longer than the 256 that the reorder buffer holds at least.
             string text = string.Concat(System.Linq.Enumerable.Repeat(Phrase + " ", 40));
@@ -59,6 +62,7 @@ namespace TELRANIX.Tests.CPConverter
         {
             Assert.Equal(Tadbir, converter.SamanToTadbir1256(Saman));
             Assert.Equal(Saman, converter.Tadbir1256ToSaman(Tadbir));
+            Assert.Equal(new[] { SamanCodePage.Ein.Isolated }, converter.Tadbir1256ToSaman(new[] { ArabicLetter.Ein }));
             // The separator becomes the ASCII comma, inside the number.
             Assert.Equal(new byte[] { ArabicLetter.KaafAlt, ArabicLetter.Laam, 0x20, (byte)'1', (byte)',', (byte)'2', (byte)'5', (byte)'0' },
                 converter.SamanToTadbir1256(SamanAmount));
@@ -112,6 +116,37 @@ namespace TELRANIX.Tests.CPConverter
             // and keeps its low byte.
             Assert.Equal(new[] { SamanCodePage.FarsiQuestionMark, (byte)0x13 },
                 converter.UnicodeToSaman("\u2013\u061F"));
+            // Line breaks come back as they went.
+            Assert.Equal("Ali\r\nReza", converter.SamanToUnicode(converter.UnicodeToSaman("Ali\r\nReza")));
+
+            // The settings are found beside the library from any working directory.
+            string workingDirectory = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Path.GetTempPath();
+            try
+            {
+                Assert.Equal(new[] { (byte)0x13 }, converter.UnicodeToSaman("\u2013"));
+            }
+            finally
+            {
+                Environment.CurrentDirectory = workingDirectory;
+            }
+        }
+
+        [Fact]
+        public void WritesTheFallbackCharForUnmappedCharactersOnly()
+        {
+            string config = Path.Combine(Path.GetDirectoryName(typeof(SamanConverter).Assembly.Location), "TELRANIX.dll.config");
+            string shipped = File.ReadAllText(config);
+            File.WriteAllText(config, shipped.Replace("value=\"Ignore\"", "value=\"Fallback\""));
+            try
+            {
+                // The en dash becomes '?', the line break and the tab stay.
+                Assert.Equal(Encoding.ASCII.GetBytes("?Ali\r\n\tReza"), converter.UnicodeToSaman("Ali\r\n\tReza\u2013"));
+            }
+            finally
+            {
+                File.WriteAllText(config, shipped);
+            }
         }
     }
 }

@@ -44,14 +44,14 @@ namespace TELRANIX.CPConverter.Internal
 				throw new ArgumentOutOfRangeException();
 
 			int charPos = charIndex;
-			// Bytes 32 to 127 pass through as ASCII without a map lookup, so map entries in that
-			// range are never used. Every other byte, including control bytes below 32, goes
+			// Bytes 0 to 127 pass through as ASCII without a map lookup, so control bytes such as
+			// line breaks stay and map entries in that range are never used. Every other byte goes
 			// through the map and becomes '?' when absent. An unmapped byte therefore never
 			// throws.
 			for (int bytePos = byteIndex; bytePos < (byteIndex + byteCount); ++bytePos)
 			{
 				// No decoding occurs here.
-				if (bytes[bytePos] >= 32 && bytes[bytePos] <= 127)
+				if (bytes[bytePos] <= 127)
 					chars[charPos++] = (Char)bytes[bytePos];
 				// Convert from Saman to Unicode.
 				else if (_samanToUnicodeMap.ContainsKey(bytes[bytePos]))

@@ -29,8 +29,8 @@ namespace TELRANIX.CPConverter.Internal
         public static byte MapIllegalChar(byte illegalChar)
         {
             byte encodedChar = 0;
-            // The setting is read from the config file on every unmatched character; a missing key
-            // makes the lookup throw.
+            // The setting is read from the config file beside the library on every unmatched
+            // character; a missing key gives null, which makes the parse below throw.
             string policy = ConfigManager.GetLibrarySetting(ConverterSettings.IllegalCharPolicy);
             // Parsing is case-insensitive, so "fallback" and "Fallback" both work; a value naming
             // neither member throws.
@@ -111,8 +111,9 @@ namespace TELRANIX.CPConverter.Internal
             int wp = byteIndex;
             for (int rp = charIndex; rp < charIndex + charCount; rp++)
             {
-                // Printable ASCII passes through as the same byte value.
-                if (chars[rp] >= 0x20 && chars[rp] <= 0x7f)
+                // ASCII, control characters such as line breaks and tabs included, passes through
+                // as the same byte value.
+                if (chars[rp] <= 0x7f)
                 {
                     bytes[wp++] = (byte)chars[rp];
                     continue;

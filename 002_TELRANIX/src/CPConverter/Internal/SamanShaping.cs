@@ -53,6 +53,11 @@ namespace TELRANIX.CPConverter.Internal
 						result[curIndex] = _samanCP.ToIsolated(result[curIndex]);
 					}
 				}
+				// A one-letter run joins nothing on either side, so the letter is isolated.
+				else
+				{
+					result[curIndex] = _samanCP.ToIsolated(result[curIndex]);
+				}
 
 				// Modify special cases: the Alef should be in isolated form unless being connected.
 				// At the first stage Alef always has connection on its LHS, so we should only checking RHS.

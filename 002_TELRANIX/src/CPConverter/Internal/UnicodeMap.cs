@@ -103,7 +103,7 @@ namespace TELRANIX.CPConverter.Internal
 		/// </summary>
 		public static readonly Char FarsiDash = (Char)0x0640;
 		public static readonly Char FarsiQuestionMark = (Char)0x061f;
-		public static readonly Char FarsiThousandSeparator = (Char)0x066b;
+		public static readonly Char FarsiThousandSeparator = (Char)0x066c;
 		public static readonly Char ArabicTatweel = (Char)0x0640;
 		/// <summary>
 		/// Fathatan through Sukun form the contiguous range 0x064B to 0x0652. All of them, plus

@@ -107,7 +107,7 @@ static int is_ascii_alnum(uint32_t ch)
  */
 static int unicode_direction(uint32_t ch)
 {
-    if (ch == 0x066B)
+    if (ch == 0x066C)
         return 0;
     if (is_ascii_alnum(ch) || (ch >= 0x0660 && ch <= 0x0669) || (ch >= 0x06F0 && ch <= 0x06F9))
         return 1;
@@ -378,7 +378,8 @@ static void perform_shaping(uint8_t *bytes, size_t count)
         for (i = cur + 1; i < pos; ++i)
             bytes[i] = shape(bytes[i], 1);
         bytes[pos] = shape(bytes[pos], 0);
-        if (pos > cur && does_not_join(bytes[cur + 1]))
+        /* A one-letter run joins nothing on either side, so the letter is isolated. */
+        if (pos == cur || does_not_join(bytes[cur + 1]))
             bytes[cur] = shape(bytes[cur], 3);
         for (i = cur + 1; i < pos; ++i)
             if (bytes[i] == ALEF->medial && does_not_join(bytes[i + 1]))
