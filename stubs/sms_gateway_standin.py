@@ -65,7 +65,8 @@ class Gateway:
         self.accounts = accounts
         self.outbox = {}
         self.tokens = {}
-        self.ids = itertools.count(100001)
+        # Message ids are 64-bit; they start above the 32-bit range.
+        self.ids = itertools.count(3000000001)
         self.lock = threading.Lock()
 
     def account(self, **match):

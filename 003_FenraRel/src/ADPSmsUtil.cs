@@ -64,8 +64,7 @@ namespace FenraRel
 
         /// <summary>
         /// Text, Mobile and Sender are parallel lists filled by AddSmsInfo, and entry i of each
-        /// forms one message. Nothing in this class clears them, so every SendSms() call sends all
-        /// entries added so far.
+        /// forms one message. SendSms() sends the entries added since the last completed send.
         /// </summary>
         private List<string> Text = new List<string>();
         private List<string> Mobile = new List<string>();
@@ -219,6 +218,14 @@ namespace FenraRel
                 // On the typeUrl 2 path both lists come back null, so GetSmsId then reports "-1".
                 MessageErrorDescription = messageErrorDescriptionS;
                 MessageId = messageIDS;
+                // A completed send empties the queue, so the next send holds only what is added
+                // after it; a failed one keeps it for another try.
+                if (result == 0)
+                {
+                    Text.Clear();
+                    Mobile.Clear();
+                    Sender.Clear();
+                }
                 return result;
             }
             catch (Exception ex)
@@ -387,21 +394,22 @@ namespace FenraRel
                     // This is the number of sendMultiple calls, the recipient count divided by the
                     // batch size, rounded up. E.g. 170 numbers with a batch of 80 gives 3
                     // requests.
-                    double Requestcount = Math.Ceiling((double)Mobiles.Length / (double)MaxMessageCount);
+                    int maxMessageCount = MaxMessageCount;
+                    double Requestcount = Math.Ceiling((double)Mobiles.Length / (double)maxMessageCount);
                     int sumcountitem = 0;
                     int[] PerItem = new int[(int)Requestcount];
                     for (int i = 0; i < Requestcount; i++)
                     {
                         // On the last batch the size shrinks to the remaining count, e.g. 170 -
-                        // 160 = 10.
-                        if ((i * MaxMessageCount) + MaxMessageCount > Mobiles.Length)
-                            MaxMessageCount = Mobiles.Length - sumcountitem;
-                        var mobilecvrt = new string[MaxMessageCount];
-                        var Senderscvrt = new string[MaxMessageCount];
-                        var TextMessagescvrt = new string[MaxMessageCount];
-                        Array.Copy(Mobiles, sumcountitem, mobilecvrt, 0, MaxMessageCount);
-                        Array.Copy(TextMessages, sumcountitem, TextMessagescvrt, 0, MaxMessageCount);
-                        Array.Copy(Senders, sumcountitem, Senderscvrt, 0, MaxMessageCount);
+                        // 160 = 10; the batch size of later sends stays as it was.
+                        if ((i * maxMessageCount) + maxMessageCount > Mobiles.Length)
+                            maxMessageCount = Mobiles.Length - sumcountitem;
+                        var mobilecvrt = new string[maxMessageCount];
+                        var Senderscvrt = new string[maxMessageCount];
+                        var TextMessagescvrt = new string[maxMessageCount];
+                        Array.Copy(Mobiles, sumcountitem, mobilecvrt, 0, maxMessageCount);
+                        Array.Copy(TextMessages, sumcountitem, TextMessagescvrt, 0, maxMessageCount);
+                        Array.Copy(Senders, sumcountitem, Senderscvrt, 0, maxMessageCount);
                         for (int j = 0; j < mobilecvrt.Length; j++)
                         {
                             // Numbers are normalised the same way as on the REST path: 09...
@@ -414,8 +422,8 @@ namespace FenraRel
                             if (!Senderscvrt[j].StartsWith("98"))
                                 Senderscvrt[j] = Senderscvrt[j].Insert(0, "98");
                         }
-                        objects = new MultiAddressMessageObject[MaxMessageCount];
-                        for (int j = 0; j < MaxMessageCount; j++)
+                        objects = new MultiAddressMessageObject[maxMessageCount];
+                        for (int j = 0; j < maxMessageCount; j++)
                         {
                             objects[j] = new MultiAddressMessageObject();
                             objects[j].clientIds = null;
@@ -427,8 +435,8 @@ namespace FenraRel
                         // Each batch is sent with the first sender of that batch only.
                         res = ADPService.sendMultiple(UserName, Password, Senderscvrt[0], null, null, 1, true, objects);
                         allSendresults.Add(res);
-                        PerItem[i] = MaxMessageCount;
-                        sumcountitem += MaxMessageCount;
+                        PerItem[i] = maxMessageCount;
+                        sumcountitem += maxMessageCount;
                     }
                     int counterres = 0;
                     foreach (SendResult sr in allSendresults)
@@ -510,18 +518,27 @@ namespace FenraRel
 
         /// <summary>
         /// The first call only registers the ADPSource source and drops the text. Registering needs
-        /// administrative rights. Writing starts with the next call.
+        /// administrative rights; without them the text is dropped and the caller goes on. Writing
+        /// starts with the next call.
         /// </summary>
         public void ADPWriteLog(string strLogText)
         {
-            if (!EventLog.SourceExists("ADPSource"))
+            try
             {
-                EventLog.CreateEventSource("ADPSource", "ADPNewLog");
-                return;
+                if (!EventLog.SourceExists("ADPSource"))
+                {
+                    EventLog.CreateEventSource("ADPSource", "ADPNewLog");
+                    return;
+                }
+                using (EventLog eventLog = new EventLog())
+                {
+                    eventLog.Source = "ADPSource";
+                    eventLog.WriteEntry(strLogText);
+                }
             }
-            EventLog eventLog = new EventLog();
-            eventLog.Source = "ADPSource";
-            eventLog.WriteEntry(strLogText);
+            catch (System.Security.SecurityException)
+            {
+            }
         }
         /// <summary>
         /// This runs before every service call. It throws when UserName, Password or Domain is null

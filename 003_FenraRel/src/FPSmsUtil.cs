@@ -154,8 +154,8 @@ namespace FenraRel
         }
 
         /// <summary>
-        /// The queue is never cleared, so each call resends every message added so far. Results
-        /// replace those of the previous send, and a failed send leaves them null.
+        /// Sends the messages added since the last completed send. Results replace those of the
+        /// previous send, and a failed send leaves them null.
         /// </summary>
         public int SendSms(out string errDescrption)
         {
@@ -166,6 +166,14 @@ namespace FenraRel
                 var sendResult = this.SendSms(Text.ToArray(), Mobile.ToArray(), Sender.ToArray(), this.apiKey, this.typeUrl, out errDescrption, out mId,out mErrorDes);
                 MessageErrorDescription = mErrorDes;
                 MessageId = mId;
+                // A completed send empties the queue, so the next send holds only what is added
+                // after it; a failed one keeps it for another try.
+                if (sendResult == 0)
+                {
+                    Text.Clear();
+                    Mobile.Clear();
+                    Sender.Clear();
+                }
                 return sendResult;
             }
 
@@ -325,9 +333,11 @@ namespace FenraRel
             }
             else
             {
-                EventLog eventLog = new EventLog();
-                eventLog.Source = "FPSource";
-                eventLog.WriteEntry(strLogText);
+                using (EventLog eventLog = new EventLog())
+                {
+                    eventLog.Source = "FPSource";
+                    eventLog.WriteEntry(strLogText);
+                }
             }
         }
 

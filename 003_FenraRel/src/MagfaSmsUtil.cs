@@ -177,8 +177,8 @@ namespace FenraRel
         }
 
         /// <summary>
-        /// The queue is never cleared, so each call resends all messages added so far. A failed
-        /// send leaves the result lists null.
+        /// Sends the messages added since the last completed send. A failed send leaves the result
+        /// lists null.
         /// </summary>
         public int SendSms(out string errDescrption)
         {
@@ -189,6 +189,15 @@ namespace FenraRel
                 var sendResult = this.SendSms(Text.ToArray(), Mobile.ToArray(), Sender.ToArray(), apiKey, typeUrl, out errDescrption, out mId, out mErrorDes);
                 MessageErrorDescription = mErrorDes;
                 MessageId = mId;
+
+                // A completed send empties the queue, so the next send holds only what is added
+                // after it; a failed one keeps it for another try.
+                if (sendResult == 0)
+                {
+                    Text.Clear();
+                    Mobile.Clear();
+                    Sender.Clear();
+                }
                 return sendResult;
             }
             catch (Exception exception)
@@ -234,11 +243,11 @@ namespace FenraRel
 
                     var resultsArray = webProvider.enqueue(this.Domain, msgArray, mobileArray, senderArray, statuses, tags, orders, mclasses, mCoding);
                     // When this batch held more than one message, a single returned value is the
-                    // code of a request rejected whole and is copied into every slot of deliveryIds,
-                    // including slots from earlier batches. A one-message batch stores its value as
-                    // an ordinary id in its own slot.
+                    // code of a request rejected whole and is copied into every slot of this batch;
+                    // the ids of earlier batches stay. A one-message batch stores its value as an
+                    // ordinary id in its own slot.
                     if (resultsArray != null && resultsArray.Length == 1 && maxMessageCount != 1)
-                        for(int j=0;j<deliveryIds.Length;++j)
+                        for(int j=mobileCount;j<mobileCount+maxMessageCount;++j)
                             deliveryIds[j] = resultsArray[0];
                     else
                         Array.ConstrainedCopy(resultsArray, 0, deliveryIds, mobileCount, maxMessageCount);
@@ -283,8 +292,8 @@ namespace FenraRel
         {
 
             var obj = new SoapSmsQueuableImplementationService();
-            // With a proxy, the credentials go only to the proxy, and UserName/Password are not
-            // set on the service. Without a proxy, they are set on the service.
+            // With a proxy, the proxy gets its own credentials; UserName/Password are set on the
+            // service on both paths.
             if (UseProxy)
             {
                 var proxy = new WebProxy(ProxyAddress);
@@ -292,10 +301,7 @@ namespace FenraRel
                     proxy.Credentials = new NetworkCredential(ProxyUserName, ProxyPassword);
                 obj.Proxy = proxy;
             }
-            else
-            {
-                obj.Credentials = new NetworkCredential(UserName, Password);
-            }
+            obj.Credentials = new NetworkCredential(UserName, Password);
             obj.PreAuthenticate = true;
             return obj;
         }

@@ -60,12 +60,15 @@ namespace FenraRel
 
         public int SendMail(string From, string FromPassword, string To, string CC, string BCC, string Subject, string Body, string AttachmentfileNames, string Splitter, out string ErrDescrption)
         {
+            // Both are disposed whatever the outcome, which closes the attachment files.
+            MailMessage Message = null;
+            SmtpClient smtp = null;
             try
             {
                 // Every character of Splitter is a separator, so ";," splits on both. A null
                 // Splitter throws, and the call returns -1.
                 char[] Sep = Splitter.ToCharArray();
-                var Message = new MailMessage();
+                Message = new MailMessage();
 
                 if (!string.IsNullOrEmpty(To))
                 {
@@ -102,7 +105,7 @@ namespace FenraRel
                 Message.Body = Body;
                 Message.Subject = Subject;
 
-                var smtp = new SmtpClient(Host, Port);
+                smtp = new SmtpClient(Host, Port);
 
                 if (!string.IsNullOrEmpty(AttachmentfileNames))
                 {
@@ -136,6 +139,11 @@ namespace FenraRel
                 string exc = WriteLog(240, exception, "Sendmail");
                 ErrDescrption = exc;
                 return -1;
+            }
+            finally
+            {
+                Message?.Dispose();
+                smtp?.Dispose();
             }
         }
 

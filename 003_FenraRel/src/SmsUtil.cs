@@ -82,8 +82,8 @@ namespace FenraRel
         private SoapSmsQueuableImplementationService GetWebServiceObject()
         {
             SoapSmsQueuableImplementationService webServiceObject = new SoapSmsQueuableImplementationService();
-            // With a proxy, only the proxy gets credentials. The service credentials are set only
-            // on the direct path.
+            // With a proxy, the proxy gets its own credentials; the service credentials are set on
+            // both paths.
             if (UseProxy)
             {
                 WebProxy ProxyClient = new WebProxy(ProxyAddress);
@@ -93,8 +93,7 @@ namespace FenraRel
                 }
                 webServiceObject.Proxy = ProxyClient;
             }
-            else
-                webServiceObject.Credentials = new NetworkCredential(UserName, Password);
+            webServiceObject.Credentials = new NetworkCredential(UserName, Password);
 
             webServiceObject.PreAuthenticate = true;
             return webServiceObject;
@@ -214,8 +213,7 @@ namespace FenraRel
         {
             try
             {
-                // Nothing in this class clears these lists, so each SendSms() sends every entry
-                // added since construction.
+                // SendSms() sends every entry added since the last completed send.
                 Text.Add(text);
                 Mobile.Add(mobile);
                 Sender.Add(sender);
@@ -268,6 +266,14 @@ namespace FenraRel
 
                 MessageErrorDescription = messageErrorDesc;
                 MessageId = mesgId;
+                // A completed send empties the queue, so the next send holds only what is added
+                // after it; a failed one keeps it for another try.
+                if (type == 0)
+                {
+                    Text.Clear();
+                    Mobile.Clear();
+                    Sender.Clear();
+                }
 
                 return type; // 0 = success
             }
@@ -311,27 +317,29 @@ namespace FenraRel
 
                 // For example, 200 recipients with a batch size of 90 gives Ceiling(2.22) = 3
                 // requests of 90, 90 and 20.
-                double numOfRequests = Math.Ceiling((double)Mobiles.Length / (double)MaxMessageCount);
+                int maxMessageCount = MaxMessageCount;
+                double numOfRequests = Math.Ceiling((double)Mobiles.Length / (double)maxMessageCount);
                 int len = 0;
                 for (int i = 0; i < numOfRequests; i++)
                 {
-                    // The last batch shrinks to the number of recipients still left.
-                    if ((i * MaxMessageCount) + MaxMessageCount > Mobiles.Length)
-                        MaxMessageCount = Mobiles.Length - len;
+                    // The last batch shrinks to the number of recipients still left; the batch
+                    // size of later sends stays as it was.
+                    if ((i * maxMessageCount) + maxMessageCount > Mobiles.Length)
+                        maxMessageCount = Mobiles.Length - len;
 
-                    string[] r = new string[MaxMessageCount];
-                    string[] s = new string[MaxMessageCount];
-                    string[] m = new string[MaxMessageCount];
+                    string[] r = new string[maxMessageCount];
+                    string[] s = new string[maxMessageCount];
+                    string[] m = new string[maxMessageCount];
                     // All three input arrays are read from the same offset, so Senders and
                     // TextMessages must be at least as long as Mobiles.
-                    Array.Copy(Mobiles, len, r, 0, MaxMessageCount);
-                    Array.Copy(TextMessages, len, m, 0, MaxMessageCount);
-                    Array.Copy(Senders, len, s, 0, MaxMessageCount);
+                    Array.Copy(Mobiles, len, r, 0, maxMessageCount);
+                    Array.Copy(TextMessages, len, m, 0, maxMessageCount);
+                    Array.Copy(Senders, len, s, 0, maxMessageCount);
                     // ConstrainedCopy either copies every id or throws and leaves rec untouched. A
                     // reply shorter than the batch ends in the catch with -1. rec keeps the input
                     // order.
-                    Array.ConstrainedCopy(webService.enqueue(Domain, m, r, s, type, username, flash, statuses, receivers), 0, rec, len, MaxMessageCount);
-                    len += MaxMessageCount;
+                    Array.ConstrainedCopy(webService.enqueue(Domain, m, r, s, type, username, flash, statuses, receivers), 0, rec, len, maxMessageCount);
+                    len += maxMessageCount;
                 }
                 for (int i = 0; i < rec.Length; i++)
                 {

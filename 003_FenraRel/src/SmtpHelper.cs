@@ -51,10 +51,12 @@ namespace FenraRel
 
         private static bool CheckResponse(Socket socket, int expectedCode)
         {
-            // Polls every 100 ms until some reply bytes have arrived.
-            while (socket.Available == 0)
+            // Polls every 100 ms until some reply bytes have arrived. A connection closed with no
+            // reply, or no reply within ten seconds, gives false.
+            for (int polls = 0; socket.Available == 0; polls++)
             {
-                Thread.Sleep(100);
+                if (polls == 100 || socket.Poll(100000, SelectMode.SelectRead) && socket.Available == 0)
+                    return false;
             }
             var responseArray = new byte[1024];
             socket.Receive(responseArray, 0, socket.Available, SocketFlags.None);

@@ -95,8 +95,8 @@ namespace FenraRel
         private SoapSmsQueuableImplementationService GetWebServiceObject()
         {
             SoapSmsQueuableImplementationService webServiceObject = new SoapSmsQueuableImplementationService();
-            // With a proxy, only the proxy gets credentials. The service credentials are set only
-            // on the direct path.
+            // With a proxy, the proxy gets its own credentials; the service credentials are set on
+            // both paths.
             if (UseProxy)
             {
                 WebProxy ProxyClient = new WebProxy(ProxyAddress);
@@ -106,8 +106,7 @@ namespace FenraRel
                 }
                 webServiceObject.Proxy = ProxyClient;
             }
-            else
-                webServiceObject.Credentials = new NetworkCredential(UserName, Password);
+            webServiceObject.Credentials = new NetworkCredential(UserName, Password);
 
             webServiceObject.PreAuthenticate = true;
             return webServiceObject;
@@ -234,8 +233,7 @@ namespace FenraRel
         {
             try
             {
-                // Nothing in this class clears these lists, so each SendSms() sends every entry
-                // added since construction.
+                // SendSms() sends every entry added since the last completed send.
                 Text.Add(text);
                 Mobile.Add(mobile);
                 Sender.Add(sender);
@@ -292,6 +290,15 @@ namespace FenraRel
 
                 MessageErrorDescription = messageErrorDesc;
                 MessageId = mesgId;
+
+                // A completed send empties the queue, so the next send holds only what is added
+                // after it; a failed one keeps it for another try.
+                if (type == 0)
+                {
+                    Text.Clear();
+                    Mobile.Clear();
+                    Sender.Clear();
+                }
 
                 return type;
             }
@@ -449,9 +456,8 @@ namespace FenraRel
 
                         description = ModirpayamakErrorCodes.getModirpayamakDescriptionForCode(Convert.ToInt64(x[0]), x[1]);
 
-                        // Convert.ToInt32 throws for values outside the int range, which aborts
-                        // the loop and returns -1.
-                        int id = Convert.ToInt32(x[0]);
+                        // Ids are 64-bit, so one above the int range is kept as it is.
+                        long id = Convert.ToInt64(x[0]);
 
                         messagesId.Add(id);
                         messageErrorDesc.Add(description);

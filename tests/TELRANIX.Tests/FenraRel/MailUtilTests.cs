@@ -1,6 +1,9 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Text;
+using System.Threading.Tasks;
 using FenraRel;
 using Xunit;
 
@@ -81,6 +84,25 @@ namespace TELRANIX.Tests.FenraRel
             IMailUtil mail = new MailUtil();
             Assert.Equal(1, mail.TestSmtpConnection("127.0.0.1", server.Port));
             Assert.Equal(0, mail.TestSmtpConnection("127.0.0.1", LocalServer.FreePort()));
+
+            // A server that closes the connection at once, or one that never greets, gives 0.
+            TcpListener silent = new TcpListener(IPAddress.Loopback, 0);
+            silent.Start();
+            try
+            {
+                int port = ((IPEndPoint)silent.LocalEndpoint).Port;
+                silent.AcceptTcpClientAsync().ContinueWith(accepted => accepted.Result.Close());
+                Task<int> closed = Task.Run(() => mail.TestSmtpConnection("127.0.0.1", port));
+                Assert.True(closed.Wait(TimeSpan.FromSeconds(30)));
+                Assert.Equal(0, closed.Result);
+                Task<int> neverGreets = Task.Run(() => mail.TestSmtpConnection("127.0.0.1", port));
+                Assert.True(neverGreets.Wait(TimeSpan.FromSeconds(30)));
+                Assert.Equal(0, neverGreets.Result);
+            }
+            finally
+            {
+                silent.Stop();
+            }
         }
     }
 }

@@ -35,7 +35,8 @@ namespace TELRANIX.Tests.FenraRel
         }
 
         /// <summary>
-        /// Sends two messages and checks that each got an id from the stand-in.
+        /// Sends two messages and checks that each got an id from the stand-in, then sends one more
+        /// on the same object, which goes alone.
         /// </summary>
         static long[] SendTwo(ISmsUtil sms, string apiKey, int typeUrl)
         {
@@ -56,6 +57,14 @@ namespace TELRANIX.Tests.FenraRel
             string missing, why;
             sms.GetSmsId(2, out missing, out why);
             Assert.Equal("-1", missing);
+
+            sms.AddSmsInfo("Again", "09121234567", "3000123", apiKey, typeUrl);
+            Assert.Equal(0, sms.SendSms(out error));
+            string again;
+            sms.GetSmsId(0, out again, out why);
+            Assert.True(long.Parse(again) > ids[1], again + " " + why);
+            sms.GetSmsId(1, out missing, out why);
+            Assert.Equal("-1", missing);
             return ids;
         }
 
@@ -72,6 +81,15 @@ namespace TELRANIX.Tests.FenraRel
                 ids.Add(long.Parse(id));
             }
             return ids;
+        }
+
+        /// <summary>
+        /// Through a proxy (the stand-in itself), the service still gets the login.
+        /// </summary>
+        static void UsesTheProxy(ISmsUtil sms)
+        {
+            sms.UseProxy = true;
+            sms.ProxyAddress = SmsGateway.Url;
         }
 
         static void ChecksItsConnection(ISmsUtil sms, string path, string expectedError)
@@ -92,6 +110,8 @@ namespace TELRANIX.Tests.FenraRel
             long[] ids = SendTwo(sms, null, 0);
             Assert.Equal(1, sms.GetSmsStatus(ids[0].ToString()));
             Assert.Equal(new[] { 1, 1, -1 }, sms.GetSmsStatus(new List<long> { ids[0], ids[1], 42 }));
+            UsesTheProxy(sms);
+            Assert.Equal(1, sms.GetSmsStatus(ids[1].ToString()));
             ChecksItsConnection(sms, "magfa", MagfaErrorCodes.getDescriptionForCode(19));
 
             // 91 messages go as a batch of 90 and one of a single message, which keeps its own id.
@@ -112,6 +132,8 @@ namespace TELRANIX.Tests.FenraRel
             long[] ids = SendTwo(sms, null, 0);
             Assert.Equal(new[] { 1, 1 }, sms.GetSmsStatus(new List<long>(ids)));
             Assert.Equal(-1, sms.GetSmsStatus("42"));
+            UsesTheProxy(sms);
+            Assert.Equal(1, sms.GetSmsStatus(ids[1].ToString()));
             ChecksItsConnection(sms, "magfa", MagfaErrorCodes.getDescriptionForCode(19));
         }
 
@@ -153,15 +175,16 @@ namespace TELRANIX.Tests.FenraRel
         {
             ISmsUtil sms = Login<ADPSmsUtil>();
             long[] first = SendTwo(sms, null, 0);
-            // The batch shrank to the first queue's two messages; the queue now holds five.
+            // After sends of two and one, the three new messages still go as one batch, with the
+            // batch's first sender.
             sms.AddSmsInfo("Three", "09121234567", "3000123", null, 0);
             sms.AddSmsInfo("Four", "09121234567", "3000123", null, 0);
-            sms.AddSmsInfo("Five", "09121234567", "3000123", null, 0);
+            sms.AddSmsInfo("Five", "09121234567", "3000456", null, 0);
             string error;
             Assert.Equal(0, sms.SendSms(out error));
-            List<long> ids = SentIds(sms, 5);
+            List<long> ids = SentIds(sms, 3);
             Assert.All(ids, id => Assert.True(id > first[1], id.ToString()));
-            Assert.Equal(5, new HashSet<long>(ids).Count);
+            Assert.Equal(3, new HashSet<long>(ids).Count);
             Assert.Contains("from 983000123 to 989121234567: Five", gateway.OutputWhen(": Five"));
         }
 
@@ -209,6 +232,8 @@ namespace TELRANIX.Tests.FenraRel
         {
             ISmsUtil sms = Login<modirpayamakUtil>();
             long[] ids = SendTwo(sms, null, 0);
+            Assert.Equal(new[] { 1, 1 }, sms.GetSmsStatus(new List<long>(ids)));
+            UsesTheProxy(sms);
             Assert.Equal(new[] { 1, 1 }, sms.GetSmsStatus(new List<long>(ids)));
 
             ISmsUtil withKey = Login<modirpayamakUtil>();
