@@ -23,29 +23,34 @@ namespace TELRANIX.Common
 
         public static void Serialize(object item, Type itemType, string path)
         {
-            // If serialization throws, the writer is never closed and the file handle stays open
-            // until finalization.
-            StreamWriter writer = new StreamWriter(path);
-            XmlSerializer ser = new XmlSerializer(itemType);
-            ser.Serialize(writer, item);
-            writer.Close();
+            // The writer is closed even when serialization throws.
+            using (StreamWriter writer = new StreamWriter(path))
+            {
+                XmlSerializer ser = new XmlSerializer(itemType);
+                ser.Serialize(writer, item);
+                writer.Close();
+            }
         }
 
         public static object Deserialize(Type itemType, string path)
         {
             XmlSerializer ser = new XmlSerializer(itemType);
-            FileStream fileStream = new FileStream(path, FileMode.Open, FileAccess.Read);
-            XmlReaderSettings readerSettings = new XmlReaderSettings();
-            // DTDs are rejected and no resolver is set, so the file cannot pull in external
-            // entities or other files.
-            readerSettings.DtdProcessing = DtdProcessing.Prohibit;
-            readerSettings.XmlResolver = null;
-            XmlReader reader = XmlReader.Create(fileStream, readerSettings);
-            // If this throws, the reader and the stream are left open.
-            object deserializedObj = ser.Deserialize(reader);
-            reader.Close();
-            fileStream.Close();
-            return deserializedObj;
+            using (FileStream fileStream = new FileStream(path, FileMode.Open, FileAccess.Read))
+            {
+                XmlReaderSettings readerSettings = new XmlReaderSettings();
+                // DTDs are rejected and no resolver is set, so the file cannot pull in external
+                // entities or other files.
+                readerSettings.DtdProcessing = DtdProcessing.Prohibit;
+                readerSettings.XmlResolver = null;
+                // The reader and the stream are closed even when this throws.
+                using (XmlReader reader = XmlReader.Create(fileStream, readerSettings))
+                {
+                    object deserializedObj = ser.Deserialize(reader);
+                    reader.Close();
+                    fileStream.Close();
+                    return deserializedObj;
+                }
+            }
         }
     }
 }

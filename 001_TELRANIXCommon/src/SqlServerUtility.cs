@@ -20,15 +20,18 @@ namespace TELRANIX.Common
 
         public static string GetServerCollation()
         {
-            SqlConnection conn = new SqlConnection(Settings.SystemConnectionString);
-            SqlCommand cmd = new SqlCommand("SELECT SERVERPROPERTY(N'Collation')", conn);
-            conn.Open();
-            // Stays empty if the query returns no row, which makes IsArabic false.
-            string collation = "";
-            object obj = cmd.ExecuteScalar();
-            if (obj != null) collation = obj.ToString();
-            conn.Close();
-            return collation;
+            // The connection goes back to the pool even when the query throws.
+            using (SqlConnection conn = new SqlConnection(Settings.SystemConnectionString))
+            {
+                SqlCommand cmd = new SqlCommand("SELECT SERVERPROPERTY(N'Collation')", conn);
+                conn.Open();
+                // Stays empty if the query returns no row, which makes IsArabic false.
+                string collation = "";
+                object obj = cmd.ExecuteScalar();
+                if (obj != null) collation = obj.ToString();
+                conn.Close();
+                return collation;
+            }
         }
     }
 }

@@ -28,7 +28,10 @@ namespace TELRANIX.Common.Utility
             RegistryKey appPathsKey = Registry.LocalMachine.OpenSubKey(regKeyName, false);
             if (appPathsKey == null)
                 return null;
-            object valueObject  = appPathsKey.GetValue(AppPathsKeyName);
+            object valueObject;
+            // The key is closed once its value is read.
+            using (appPathsKey)
+                valueObject = appPathsKey.GetValue(AppPathsKeyName);
             string appPath = null;
             if (valueObject != null)
             {
