@@ -79,7 +79,7 @@ namespace TELRANIX.Tests.FenraRel
         }
 
         [Fact]
-        public void TestsTheSmtpConnection()
+        public async Task TestsTheSmtpConnection()
         {
             IMailUtil mail = new MailUtil();
             Assert.Equal(1, mail.TestSmtpConnection("127.0.0.1", server.Port));
@@ -91,13 +91,14 @@ namespace TELRANIX.Tests.FenraRel
             try
             {
                 int port = ((IPEndPoint)silent.LocalEndpoint).Port;
-                silent.AcceptTcpClientAsync().ContinueWith(accepted => accepted.Result.Close());
+                Task closing = silent.AcceptTcpClientAsync().ContinueWith(accepted => accepted.Result.Close());
                 Task<int> closed = Task.Run(() => mail.TestSmtpConnection("127.0.0.1", port));
-                Assert.True(closed.Wait(TimeSpan.FromSeconds(30)));
-                Assert.Equal(0, closed.Result);
+                Assert.Same(closed, await Task.WhenAny(closed, Task.Delay(TimeSpan.FromSeconds(30))));
+                Assert.Equal(0, await closed);
+                await closing;
                 Task<int> neverGreets = Task.Run(() => mail.TestSmtpConnection("127.0.0.1", port));
-                Assert.True(neverGreets.Wait(TimeSpan.FromSeconds(30)));
-                Assert.Equal(0, neverGreets.Result);
+                Assert.Same(neverGreets, await Task.WhenAny(neverGreets, Task.Delay(TimeSpan.FromSeconds(30))));
+                Assert.Equal(0, await neverGreets);
             }
             finally
             {
