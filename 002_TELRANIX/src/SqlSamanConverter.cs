@@ -91,8 +91,8 @@ public class SqlSamanConverter
     {
         SamanConverter converter = new SamanConverter();
         string unicodeText = converter.FromDbUnicode(tadbir1256Text.Value, true);
-        SqlString saman = new SqlString(unicodeText);
-        return saman;
+        SqlString unicode = new SqlString(unicodeText);
+        return unicode;
     }
 
     /// <summary>
@@ -119,8 +119,8 @@ public class SqlSamanConverter
     {
         SamanConverter converter = new SamanConverter();
         string unicodeText = converter.FromDbUnicode(samanText.Value, false);
-        SqlString saman = new SqlString(unicodeText);
-        return saman;
+        SqlString unicode = new SqlString(unicodeText);
+        return unicode;
     }
 
     /// <summary>
@@ -132,8 +132,7 @@ public class SqlSamanConverter
     public static SqlString UnicodeToSaman(System.Data.SqlTypes.SqlString unicodeText)
     {
         SamanConverter converter = new SamanConverter();
-        string nvarcharText = unicodeText.Value;
-        string samanText = converter.ToDbUnicode(nvarcharText, false);
+        string samanText = converter.ToDbUnicode(unicodeText.Value, false);
         SqlString saman = new SqlString(samanText);
         return saman;
     }

@@ -125,8 +125,7 @@ namespace TELRANIX.CPConverter
 		public byte[] UnicodeToTadbir1256(string unicode)
 		{
 			// Remove decorations before conversion.
-			string clean = unicode;
-			clean = ArabicDecoration.RemoveAll(clean);
+			string clean = ArabicDecoration.RemoveAll(unicode);
 
 			// This will also do shaping/unshaping.
 			byte[] saman = UnicodeToSaman(clean);
@@ -182,8 +181,7 @@ namespace TELRANIX.CPConverter
 		{
 			// Pre-process input before UTF8 conversion.
 			// By removing extra decorations their might happen some error.
-			string clean = unicode;
-			clean = ArabicDecoration.RemoveAll(clean);
+			string clean = ArabicDecoration.RemoveAll(unicode);
 
 			// Reorder logical to visual.
 			StringBuilder sb = new StringBuilder(Math.Max(256, _unicodeEncoding.GetByteCount(clean) + 1));
