@@ -38,7 +38,7 @@ namespace TELRANIX.Common
         public static int[] ToPersianDatePart(DateTime gregorian)
         {
             int[] dateParts = new int[6];
-            System.Globalization.PersianCalendar persianCal = new System.Globalization.PersianCalendar();
+            PersianCalendar persianCal = new PersianCalendar();
             dateParts[0] = persianCal.GetYear(gregorian);
             dateParts[1] = persianCal.GetMonth(gregorian);
             dateParts[2] = persianCal.GetDayOfMonth(gregorian);
@@ -50,19 +50,15 @@ namespace TELRANIX.Common
 
         /// <summary>
         /// Returns date only, zero-padded: for example 2021-03-21 with "-" gives "1400-01-01".
-        /// Hour, minute and second are computed but not included.
         /// </summary>
         public static string ToPersian(DateTime gregorian, string separator)
         {
             PersianCalendar persianCal = new PersianCalendar();
             int year = persianCal.GetYear(gregorian);
             int month = persianCal.GetMonth(gregorian);
-            int date = persianCal.GetDayOfMonth(gregorian);
-            int hour = persianCal.GetHour(gregorian);
-            int minute = persianCal.GetMinute(gregorian);
-            int second = persianCal.GetSecond(gregorian);
+            int day = persianCal.GetDayOfMonth(gregorian);
             string dtString = string.Format("{1}{0}{2}{0}{3}", separator,
-                year, month.ToString("D2"), date.ToString("D2"));
+                year, month.ToString("D2"), day.ToString("D2"));
             return dtString;
         }
         

@@ -49,9 +49,8 @@ namespace TELRANIX.Common
                 throw new ArgumentException(string.Format(CommonStrings.PropertyNotFound,
                     propertyName), "propertyName");
 
-            object value = propertyValue;
             // The empty index array means properties with parameters cannot be set this way.
-            propertyInfo.SetValue(target, value, new object[] { });
+            propertyInfo.SetValue(target, propertyValue, new object[] { });
         }
         
         /// <summary>

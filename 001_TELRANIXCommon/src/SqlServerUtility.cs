@@ -14,7 +14,7 @@ namespace TELRANIX.Common
             {
                 string collation = GetServerCollation();
                 // Any collation name containing "1256" counts as Arabic.
-                return collation.IndexOf("1256") == -1 ? false : true;
+                return collation.IndexOf("1256") != -1;
             }
         }
 
