@@ -151,7 +151,7 @@ namespace FenraRel
                 if (ADPService != null)
                 {
                     for (int i = 0; i < MessageIds.Count; i++)
-                        statuses[i] = ADPService.getStatus(Convert.ToInt64(MessageIds[i]));
+                        statuses[i] = ADPService.getStatus(MessageIds[i]);
 
                     return statuses;
                 }
@@ -243,21 +243,18 @@ namespace FenraRel
         /// </summary>
         private string GetAccessToken()
         {
-            string username = UserName;
-            string apiKey_ = apiKey;
-
             var client = new RestClient(System.Configuration.ConfigurationManager.AppSettings["PayamSmsTokenUrl"] ?? "https://www.payamsms.com/auth/oauth/token");
             var request = new RestRequest(Method.POST);
 
             // Add required form-data fields
-            request.AddParameter("systemName", username);
-            request.AddParameter("username", username);
+            request.AddParameter("systemName", UserName);
+            request.AddParameter("username", UserName);
             request.AddParameter("password", Password);
             request.AddParameter("scope", "webservice");
             request.AddParameter("grant_type", "password");
 
             // Build Basic Auth: base64Encoder(username:apiKey)
-            string authHeader = Convert.ToBase64String(Encoding.UTF8.GetBytes($"{username}:{apiKey_}"));
+            string authHeader = Convert.ToBase64String(Encoding.UTF8.GetBytes($"{UserName}:{apiKey}"));
             request.AddHeader("Authorization", "Basic " + authHeader);
 
             var response = client.Execute(request);
@@ -306,8 +303,8 @@ namespace FenraRel
 
                     for (int i = 0; i < Mobiles.Length; i++)
                     {
-                        string senderSent = Senders[i].ToString();
-                        string receiverSent = Mobiles[i].ToString();
+                        string senderSent = Senders[i];
+                        string receiverSent = Mobiles[i];
                         // A local 09 number becomes 989..., e.g. "09121234567" gives
                         // "989121234567". Other forms are sent as given.
                         if (receiverSent.StartsWith("09"))

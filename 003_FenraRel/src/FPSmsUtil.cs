@@ -197,7 +197,7 @@ namespace FenraRel
                 var sentArray = new byte[TextMessages.Length];
                 var deliveryId = new long[TextMessages.Length];
                 var checkError = new int[TextMessages.Length];
-                var messageDuplexError = new string[TextMessages.Length];
+                var errorDescriptions = new string[TextMessages.Length];
                 var maxMessageCount = MaxMessageCount;
                 var mobileCount = 0;
                 long[] deliveryIds = null;
@@ -213,19 +213,19 @@ namespace FenraRel
                     if ((i * maxMessageCount) + maxMessageCount > Mobiles.Length)
                         maxMessageCount = Mobiles.Length - mobileCount;
 
-                    if (maxMessageCount < 1 || maxMessageCount > 90)
+                    if (maxMessageCount < 1 || maxMessageCount > MaxMessageCount)
                         break;
 
                     var mobileArray = new string[maxMessageCount];
                     var senderArray = new string[maxMessageCount];
-                    var texArray = new string[maxMessageCount];
+                    var textArray = new string[maxMessageCount];
 
                     // Texts and senders are read at the mobile position, so a shorter TextMessages
                     // or Senders array throws here and the whole call returns -1.
                     Array.Copy(Mobiles, mobileCount, mobileArray, 0, maxMessageCount);
-                    Array.Copy(TextMessages, mobileCount, texArray, 0, maxMessageCount);
+                    Array.Copy(TextMessages, mobileCount, textArray, 0, maxMessageCount);
                     Array.Copy(Senders, mobileCount, senderArray, 0, maxMessageCount);
-                    var resultArray = webProvider.SendMultipleSMS2(UserName, Password, mobileArray, senderArray, texArray, false, null, ref deliveryIds, ref sendStats);
+                    var resultArray = webProvider.SendMultipleSMS2(UserName, Password, mobileArray, senderArray, textArray, false, null, ref deliveryIds, ref sendStats);
                     // The service refills deliveryIds and sendStats on each call. Each batch is
                     // copied into the full-size arrays at its own offset.
                     Array.ConstrainedCopy(deliveryIds, 0, deliveryId, mobileCount, maxMessageCount);
@@ -240,7 +240,7 @@ namespace FenraRel
                     // callers see the error code in the id slot and its text in the description.
                     if (checkError[i] != 1)
                     {
-                        messageDuplexError[i] = FPErrorCodes.getFPDescriptionForCode(checkError[i]);
+                        errorDescriptions[i] = FPErrorCodes.getFPDescriptionForCode(checkError[i]);
                         deliveryId[i] = checkError[i];
                     }
                 }
@@ -251,7 +251,7 @@ namespace FenraRel
 
                 if (deliveryId.Length != 0)
                 {
-                    MErrorDesctiption.AddRange(messageDuplexError);
+                    MErrorDesctiption.AddRange(errorDescriptions);
                     mId.AddRange(deliveryId);
                 }
                 messageId = mId;

@@ -30,7 +30,7 @@ namespace FenraRel
                 }
 
                 httpwebrequest.Timeout = 30000; //30 seconds
-                using (HttpWebResponse httpwebResponse = (HttpWebResponse)httpwebrequest.GetResponse() as HttpWebResponse)
+                using (HttpWebResponse httpwebResponse = (HttpWebResponse)httpwebrequest.GetResponse())
                 {
                     // GetResponse already throws WebException for error statuses, so this check
                     // catches 2xx codes other than 200.

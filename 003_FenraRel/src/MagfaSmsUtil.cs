@@ -215,13 +215,13 @@ namespace FenraRel
                 this.ValidateData();
                 var webProvider = this.GetWebServiceObject();
                 var deliveryIds = new long[TextMessages.Length];
-                var messageDuplexError = new string[TextMessages.Length];
-                var statuses = new int[0];
-                var orders = new int[0];
-                var tags = new string[0];
-                var mclasses = new int[0];
-                var mCoding = new long[0];
-                var maxMessageCount = FenraRel.MagfaSmsUtil.MaxMessageCount;
+                var errorDescriptions = new string[TextMessages.Length];
+                var encodings = new int[0];
+                var messageClasses = new int[0];
+                var udhs = new string[0];
+                var priorities = new int[0];
+                var checkingMessageIds = new long[0];
+                var maxMessageCount = MaxMessageCount;
                 // For example, 95 numbers give ceil(95/90) = 2 passes, of 90 and 5.
                 var loopCount = Math.Ceiling((decimal)Mobiles.Length / (decimal)maxMessageCount);
                 var mobileCount = 0;
@@ -241,7 +241,7 @@ namespace FenraRel
                     Array.Copy(TextMessages, mobileCount, msgArray, 0, maxMessageCount);
                     Array.Copy(Senders, mobileCount, senderArray, 0, maxMessageCount);
 
-                    var resultsArray = webProvider.enqueue(this.Domain, msgArray, mobileArray, senderArray, statuses, tags, orders, mclasses, mCoding);
+                    var resultsArray = webProvider.enqueue(this.Domain, msgArray, mobileArray, senderArray, encodings, udhs, messageClasses, priorities, checkingMessageIds);
                     // When this batch held more than one message, a single returned value is the
                     // code of a request rejected whole and is copied into every slot of this batch;
                     // the ids of earlier batches stay. A one-message batch stores its value as an
@@ -261,7 +261,7 @@ namespace FenraRel
                     // slot and get a description, while every other slot keeps a null description.
                     if (deliveryIds[i] < MagfaErrorCodes.MAX_VALUE)
                     {
-                        messageDuplexError[i] = MagfaErrorCodes.getDescriptionForCode(deliveryIds[i]);
+                        errorDescriptions[i] = MagfaErrorCodes.getDescriptionForCode(deliveryIds[i]);
                     }
                 }
                 ErrDescrption = string.Empty;
@@ -270,7 +270,7 @@ namespace FenraRel
 
                 if (deliveryIds.Length != 0)
                 {
-                    MErrorDesctiption.AddRange(messageDuplexError);
+                    MErrorDesctiption.AddRange(errorDescriptions);
                     mId.AddRange(deliveryIds);
                 }
                 messageId = mId;

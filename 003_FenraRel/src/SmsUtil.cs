@@ -306,14 +306,14 @@ namespace FenraRel
                 ValidateData();
                 var webService = GetWebServiceObject();
 
-                long[] rec = new long[TextMessages.Length];//messageId
-                string[] err = new string[TextMessages.Length]; // messageErrorDescription
+                long[] deliveryIds = new long[TextMessages.Length];
+                string[] errorDescriptions = new string[TextMessages.Length];
                 // These are sent to enqueue as empty arrays on every batch.
-                int[] type = new int[] { };
-                int[] flash = new int[] { };
-                string[] username = new string[] { };
-                int[] statuses = new int[] { };
-                long[] receivers = new long[] { };
+                int[] encodings = new int[] { };
+                int[] messageClasses = new int[] { };
+                string[] udhs = new string[] { };
+                int[] priorities = new int[] { };
+                long[] checkingMessageIds = new long[] { };
 
                 // For example, 200 recipients with a batch size of 90 gives Ceiling(2.22) = 3
                 // requests of 90, 90 and 20.
@@ -327,35 +327,35 @@ namespace FenraRel
                     if ((i * maxMessageCount) + maxMessageCount > Mobiles.Length)
                         maxMessageCount = Mobiles.Length - len;
 
-                    string[] r = new string[maxMessageCount];
-                    string[] s = new string[maxMessageCount];
-                    string[] m = new string[maxMessageCount];
+                    string[] mobileArray = new string[maxMessageCount];
+                    string[] senderArray = new string[maxMessageCount];
+                    string[] textArray = new string[maxMessageCount];
                     // All three input arrays are read from the same offset, so Senders and
                     // TextMessages must be at least as long as Mobiles.
-                    Array.Copy(Mobiles, len, r, 0, maxMessageCount);
-                    Array.Copy(TextMessages, len, m, 0, maxMessageCount);
-                    Array.Copy(Senders, len, s, 0, maxMessageCount);
-                    // ConstrainedCopy either copies every id or throws and leaves rec untouched. A
-                    // reply shorter than the batch ends in the catch with -1. rec keeps the input
-                    // order.
-                    Array.ConstrainedCopy(webService.enqueue(Domain, m, r, s, type, username, flash, statuses, receivers), 0, rec, len, maxMessageCount);
+                    Array.Copy(Mobiles, len, mobileArray, 0, maxMessageCount);
+                    Array.Copy(TextMessages, len, textArray, 0, maxMessageCount);
+                    Array.Copy(Senders, len, senderArray, 0, maxMessageCount);
+                    // ConstrainedCopy either copies every id or throws and leaves deliveryIds
+                    // untouched. A reply shorter than the batch ends in the catch with -1.
+                    // deliveryIds keeps the input order.
+                    Array.ConstrainedCopy(webService.enqueue(Domain, textArray, mobileArray, senderArray, encodings, udhs, messageClasses, priorities, checkingMessageIds), 0, deliveryIds, len, maxMessageCount);
                     len += maxMessageCount;
                 }
-                for (int i = 0; i < rec.Length; i++)
+                for (int i = 0; i < deliveryIds.Length; i++)
                 {
                     // Values below MAX_VALUE are error codes rather than ids. Entries for real ids
                     // keep a null description.
-                    if (rec[i] < MagfaErrorCodes.MAX_VALUE)
-                        err[i] = MagfaErrorCodes.getDescriptionForCode(rec[i]);
+                    if (deliveryIds[i] < MagfaErrorCodes.MAX_VALUE)
+                        errorDescriptions[i] = MagfaErrorCodes.getDescriptionForCode(deliveryIds[i]);
                 }
                 ErrDescrption = string.Empty;
                 List<long> messagesId = new List<long>();
                 List<string> messageErrorDesc = new List<string>();
                 // With no recipients, both lists come back empty and the call still returns 0.
-                if (rec.Length > 0)
+                if (deliveryIds.Length > 0)
                 {
-                    messageErrorDesc.AddRange(err);
-                    messagesId.AddRange(rec);
+                    messageErrorDesc.AddRange(errorDescriptions);
+                    messagesId.AddRange(deliveryIds);
                 }
                 messageId = messagesId;
                 messageErrorDescription = messageErrorDesc;

@@ -424,7 +424,7 @@ namespace FenraRel
             {
                 try
                 {
-                    string[] x = null;
+                    string[] reply = null;
                     var client = new RestClient(System.Configuration.ConfigurationManager.AppSettings["IppanelWebServiceUrl"] ?? "https://edge.ippanel.com/v1/api/send/webservice?");
                     RestRequest request = new RestRequest(Method.POST); ;
 
@@ -452,12 +452,12 @@ namespace FenraRel
                         // The reply must be a JSON string array. Element 0 is the code or id, and
                         // element 1 is passed to the description lookup. Any other shape throws
                         // and aborts the loop.
-                        x = JsonConvert.DeserializeObject<string[]>(response.Content);
+                        reply = JsonConvert.DeserializeObject<string[]>(response.Content);
 
-                        description = ModirpayamakErrorCodes.getModirpayamakDescriptionForCode(Convert.ToInt64(x[0]), x[1]);
+                        description = ModirpayamakErrorCodes.getModirpayamakDescriptionForCode(Convert.ToInt64(reply[0]), reply[1]);
 
                         // Ids are 64-bit, so one above the int range is kept as it is.
-                        long id = Convert.ToInt64(x[0]);
+                        long id = Convert.ToInt64(reply[0]);
 
                         messagesId.Add(id);
                         messageErrorDesc.Add(description);
