@@ -28,7 +28,6 @@ namespace TELRANIX.Common
             {
                 XmlSerializer ser = new XmlSerializer(itemType);
                 ser.Serialize(writer, item);
-                writer.Close();
             }
         }
 
@@ -45,10 +44,7 @@ namespace TELRANIX.Common
                 // The reader and the stream are closed even when this throws.
                 using (XmlReader reader = XmlReader.Create(fileStream, readerSettings))
                 {
-                    object deserializedObj = ser.Deserialize(reader);
-                    reader.Close();
-                    fileStream.Close();
-                    return deserializedObj;
+                    return ser.Deserialize(reader);
                 }
             }
         }

@@ -29,7 +29,6 @@ namespace TELRANIX.Common
                 string collation = "";
                 object obj = cmd.ExecuteScalar();
                 if (obj != null) collation = obj.ToString();
-                conn.Close();
                 return collation;
             }
         }
